@@ -35,7 +35,7 @@ namespace Microsoft.SharePoint
 
         public string Name { get; internal set; }
 
-        public string Url => (parentFolder.Url + "/" + Name).TrimStart('/');
+        public string Url => parentFolder.ChildUrl(Name);
 
         public string Title => Convert.ToString(Item["Title"]);
 

@@ -30,7 +30,9 @@ namespace Microsoft.SharePoint
 
         public SPFolderCollection SubFolders => new SPFolderCollection(this);
 
-        internal string Url => ParentFolder == null ? "" : (ParentFolder.Url + "/" + Name).TrimStart('/');
+        internal string Url => ParentFolder == null ? "" : ParentFolder.ChildUrl(Name);
+
+        internal string ChildUrl(string name) => (Url + "/" + name).TrimStart('/');
 
         internal SPFolder FindFolder(string name) => folders.FirstOrDefault(folder => SameName(folder.Name, name));
 
