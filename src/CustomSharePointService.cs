@@ -62,21 +62,25 @@ namespace CustomSharePointServices
             using (SPSite spSite = new SPSite(documentPath))
             {
                 SPWeb spWeb = spSite.OpenWeb();
-
-                spWeb.AllowUnsafeUpdates = true;
-
-                SPFile spFile = spWeb.GetFile(documentPath);
-                if (spFile == null || !spFile.Exists)
+                try
                 {
-                    throw new SoapException(FileNotFound, DetailElementName);
-                }
-                if (spFile.CheckOutStatus == SPFile.SPCheckOutStatus.None)
-                {
-                    spFile.CheckOut();
-                    isSuccessful = true;
-                }
+                    spWeb.AllowUnsafeUpdates = true;
 
-                spWeb.Close();
+                    SPFile spFile = spWeb.GetFile(documentPath);
+                    if (spFile == null || !spFile.Exists)
+                    {
+                        throw new SoapException(FileNotFound, DetailElementName);
+                    }
+                    if (spFile.CheckOutStatus == SPFile.SPCheckOutStatus.None)
+                    {
+                        spFile.CheckOut();
+                        isSuccessful = true;
+                    }
+                }
+                finally
+                {
+                    spWeb.Close();
+                }
             }
             return isSuccessful;
         }
@@ -94,20 +98,25 @@ namespace CustomSharePointServices
             using (SPSite spSite = new SPSite(documentPath))
             {
                 SPWeb spWeb = spSite.OpenWeb();
-
-                spWeb.AllowUnsafeUpdates = true;
-
-                SPFile spFile = spWeb.GetFile(documentPath);
-                if (spFile == null || !spFile.Exists)
+                try
                 {
-                    throw new SoapException(FileNotFound, DetailElementName);
+                    spWeb.AllowUnsafeUpdates = true;
+
+                    SPFile spFile = spWeb.GetFile(documentPath);
+                    if (spFile == null || !spFile.Exists)
+                    {
+                        throw new SoapException(FileNotFound, DetailElementName);
+                    }
+                    if (spFile.CheckOutStatus != SPFile.SPCheckOutStatus.None)
+                    {
+                        spFile.UndoCheckOut();
+                        isSuccessful = true;
+                    }
                 }
-                if (spFile.CheckOutStatus != SPFile.SPCheckOutStatus.None)
+                finally
                 {
-                    spFile.UndoCheckOut();
-                    isSuccessful = true;
+                    spWeb.Close();
                 }
-                spWeb.Close();
             }
             return isSuccessful;
         }
@@ -397,9 +406,10 @@ namespace CustomSharePointServices
                             if (spFileVersion.VersionLabel == versionID)
                             {
                                 spFileVersion.Delete();
-                                break;
+                                return true;
                             }
                         }
+                        throw new SoapException(VersionNotFound, DetailElementName);
                     }
                     else
                     {
@@ -411,7 +421,6 @@ namespace CustomSharePointServices
                     spWeb.Close();
                 }
             }
-            return true;
         }
 
         /// <summary> 

@@ -11,13 +11,13 @@ namespace CustomSharePointServices
             String DefaultViewUrl = typeToTarget.DefaultViewUrl;
             if (typeToTarget is SPDocumentLibrary)
             {
-                int indexformfolder = DefaultViewUrl.IndexOf("Forms") - 1;
+                int indexformfolder = DefaultViewUrl.LastIndexOf("Forms") - 1;
                 DefaultViewUrl = DefaultViewUrl.Remove(indexformfolder);
                 DefaultViewUrl = DefaultViewUrl.Substring(DefaultViewUrl.LastIndexOf("/") + 1);
             }
             else
             {
-                int lastindexformfolder = DefaultViewUrl.LastIndexOf("/") - 1;
+                int lastindexformfolder = DefaultViewUrl.LastIndexOf("/");
                 DefaultViewUrl = DefaultViewUrl.Remove(lastindexformfolder);
                 DefaultViewUrl = DefaultViewUrl.Substring(DefaultViewUrl.LastIndexOf("/") + 1);
             }
@@ -29,7 +29,7 @@ namespace CustomSharePointServices
             String DefaultViewUrl = typeToTarget.DefaultViewUrl;
             if (typeToTarget is SPDocumentLibrary)
             {
-                int indexformfolder = DefaultViewUrl.IndexOf("Forms") + 6;
+                int indexformfolder = DefaultViewUrl.LastIndexOf("Forms");
                 DefaultViewUrl = DefaultViewUrl.Remove(indexformfolder);
                 if (DefaultViewUrl.EndsWith("/"))
                 {

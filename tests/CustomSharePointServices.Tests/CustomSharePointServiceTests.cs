@@ -34,8 +34,13 @@ namespace CustomSharePointServices.Tests
 
             FolderProperties library = service.GetDocumentLibaries(Site).Single(l => l.Title == "Team Docs");
             Assert.Equal("Team Docs", library.Name);
-            Assert.Equal("/Team Docs/Forms", library.RelativeURL);
+            Assert.Equal("/Team Docs", library.RelativeURL);
             Assert.True(service.IsFolderExists(Site + "Team%20Docs"));
+
+            service.CreateDocLib(Site, "HR Forms", "");
+            library = service.GetDocumentLibaries(Site).Single(l => l.Title == "HR Forms");
+            Assert.Equal("HR Forms", library.Name);
+            Assert.Equal("/HR Forms", library.RelativeURL);
         }
 
         [Fact]
