@@ -35,8 +35,8 @@ namespace CustomSharePointServices
                     {
                         objWeb.AllowUnsafeUpdates = true;
                         SPListTemplateType objSPListTemplateType = SPListTemplateType.DocumentLibrary;
-                        Guid TempPL = objWeb.Lists.Add(name, description, objSPListTemplateType);
-                        SPList newList = objWeb.Lists[TempPL];
+                        Guid newListId = objWeb.Lists.Add(name, description, objSPListTemplateType);
+                        SPList newList = objWeb.Lists[newListId];
                         newList.EnableVersioning = true;
                         newList.Update();
                     }
@@ -533,17 +533,17 @@ namespace CustomSharePointServices
                 {
                     objWeb.AllowUnsafeUpdates = true;
 
-                    SPListCollection SPlist = objWeb.GetListsOfType(SPBaseType.DocumentLibrary);
+                    SPListCollection spListCollection = objWeb.GetListsOfType(SPBaseType.DocumentLibrary);
 
-                    foreach (SPList spitem in SPlist)
+                    foreach (SPList spList in spListCollection)
                     {
                         objFolderProperties = new FolderProperties();
 
-                        if (spitem.Hidden == false)
+                        if (spList.Hidden == false)
                         {
-                            objFolderProperties.RelativeURL = Extensions.Url(spitem);
-                            objFolderProperties.Title = spitem.Title;
-                            objFolderProperties.Name = Extensions.Name(spitem);
+                            objFolderProperties.RelativeURL = Extensions.Url(spList);
+                            objFolderProperties.Title = spList.Title;
+                            objFolderProperties.Name = Extensions.Name(spList);
                             _FolderItemProps.Add(objFolderProperties);
                         }
 

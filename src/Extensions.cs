@@ -17,8 +17,8 @@ namespace CustomSharePointServices
             }
             else
             {
-                int lastindexformfolder = DefaultViewUrl.LastIndexOf("/");
-                DefaultViewUrl = DefaultViewUrl.Remove(lastindexformfolder);
+                int lastslashindex = DefaultViewUrl.LastIndexOf("/");
+                DefaultViewUrl = DefaultViewUrl.Remove(lastslashindex);
                 DefaultViewUrl = DefaultViewUrl.Substring(DefaultViewUrl.LastIndexOf("/") + 1);
             }
             return (DefaultViewUrl);
@@ -38,8 +38,8 @@ namespace CustomSharePointServices
             }
             else
             {
-                int lastindexformfolder = DefaultViewUrl.LastIndexOf("/");
-                DefaultViewUrl = DefaultViewUrl.Remove(lastindexformfolder);
+                int lastslashindex = DefaultViewUrl.LastIndexOf("/");
+                DefaultViewUrl = DefaultViewUrl.Remove(lastslashindex);
             }
             return DefaultViewUrl;
         }
