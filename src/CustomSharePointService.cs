@@ -34,8 +34,7 @@ namespace CustomSharePointServices
                     try
                     {
                         objWeb.AllowUnsafeUpdates = true;
-                        SPListTemplateType objSPListTemplateType = SPListTemplateType.DocumentLibrary;
-                        Guid newListId = objWeb.Lists.Add(name, description, objSPListTemplateType);
+                        Guid newListId = objWeb.Lists.Add(name, description, SPListTemplateType.DocumentLibrary);
                         SPList newList = objWeb.Lists[newListId];
                         newList.EnableVersioning = true;
                         newList.Update();
@@ -280,7 +279,6 @@ namespace CustomSharePointServices
         [WebMethod]
         public byte[] DownloadDocumentByVersion(String documentPath, string versionID)
         {
-            byte[] retVal = null;
             using (SPSite spSite = new SPSite(documentPath))
             {
                 SPWeb spWeb = spSite.OpenWeb();
@@ -293,8 +291,7 @@ namespace CustomSharePointServices
                     {
                         if (spFile.UIVersionLabel == versionID)
                         {
-                            retVal = spFile.OpenBinary();
-                            return retVal;
+                            return spFile.OpenBinary();
                         }
 
                         SPFileVersionCollection spFileVersionCollection = spFile.Versions;
@@ -302,8 +299,7 @@ namespace CustomSharePointServices
                         {
                             if (spFileVersion.VersionLabel == versionID)
                             {
-                                retVal = spFileVersion.OpenBinary();
-                                return retVal;
+                                return spFileVersion.OpenBinary();
                             }
                         }
                         throw new SoapException(VersionNotFound, DetailElementName);
@@ -324,7 +320,6 @@ namespace CustomSharePointServices
         [WebMethod]
         public byte[] DownloadDocument(String documentPath)
         {
-            byte[] retVal = null;
             using (SPSite spSite = new SPSite(documentPath))
             {
                 SPWeb spWeb = spSite.OpenWeb();
@@ -335,8 +330,7 @@ namespace CustomSharePointServices
                     SPFile spFile = spWeb.GetFile(documentPath);
                     if (spFile != null && spFile.Exists)
                     {
-                        retVal = spFile.OpenBinary();
-                        return retVal;
+                        return spFile.OpenBinary();
                     }
                     else
                     {
@@ -588,7 +582,7 @@ namespace CustomSharePointServices
                         objFileProperties.isCheckedOut = myfile.CheckOutStatus.ToString();
                         if(myfile.CheckedOutBy != null)
                         {
-                            objFileProperties.CheckedOutBy = myfile.CheckedOutBy.Name.ToString();
+                            objFileProperties.CheckedOutBy = myfile.CheckedOutBy.Name;
                         }
                         
                         objFileProperties.FileCreatedDate = myfile.TimeCreated.ToString();
@@ -656,7 +650,7 @@ namespace CustomSharePointServices
                 {
                     web.AllowUnsafeUpdates = true;
 
-                    SPFolder Folder = web.GetFolder(@FolderPath);
+                    SPFolder Folder = web.GetFolder(FolderPath);
                     if (Folder != null && Folder.Exists)
                     {
                         isFolderExist = true;
